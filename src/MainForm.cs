@@ -898,6 +898,7 @@ public sealed class MainForm : Form
         this.showButtonToolStripMenuItem.ToolTipText = "Pilot or Instructor Only - Locking the widget prevents accidently moving the widge" +
 "t on the screen, and locks the widget to prevent the widget from being moving";
         this.showButtonToolStripMenuItem.Click += new System.EventHandler(this.showButtonToolStripMenuItem_Click);
+        this.showButtonToolStripMenuItem.Click += new System.EventHandler(this.lockUnlockWidgetToolStripMenuItem_Click);
         // 
         // showBezelToolStripMenuItem
         // 
