@@ -23,6 +23,7 @@ namespace Utility
             List<string> lines = readLines();
             int start = lines.FindIndex(line => isSection(line, section));
             int end = sectionEnd(lines, start);
+            int found = findKey(lines, section, key);
 
             if (key == null)
             {
@@ -31,9 +32,9 @@ namespace Utility
                     lines.RemoveRange(start, end - start);
                 }
             }
-            else if (findKey(lines, section, key) >= 0)
+            else if (found >= 0)
             {
-                lines[findKey(lines, section, key)] = key + "=" + value;
+                lines[found] = key + "=" + value;
             }
             else
             {
