@@ -151,6 +151,8 @@ public sealed class ConfigForm : Form
 
     private void ConfigForm_Activated(object sender, EventArgs e)
     {
+        // Loads once, so returning from another window keeps the unsaved edits.
+        Activated -= ConfigForm_Activated;
         LoadSettings();
     }
 

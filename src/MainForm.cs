@@ -187,9 +187,12 @@ public sealed class MainForm : Form
             deltaChange = -0.0075;
         }
 
-        // Other keys leave deltaChange at 0, so the window is only resized and saved at its
-        // current zoom.
-        zoom += deltaChange;
+        // Other keys leave deltaChange at 0, and a locked widget keeps its zoom, so the window is
+        // only resized and saved at its current zoom.
+        if (locked == false)
+        {
+            zoom += deltaChange;
+        }
         resizeWindowFormWithZoom(zoom);
         saveWindowLocationandsize();
     }
@@ -507,6 +510,7 @@ public sealed class MainForm : Form
         if (InstrumentSettings.lockInstrument == true)
         {
             this.widgetEICASConsole.ContextMenuStrip = null; //disables the context menu that pops up when right click occurs within the instrument
+            locked = true; // also when no lock state or position is saved yet
         }
 
         // Periodic refresh of the memory mapped data
@@ -542,7 +546,7 @@ public sealed class MainForm : Form
         {
             BezelGroup.Visible = InstrumentSettings.showBezel;
 
-            if (BezelGroup.Visible)
+            if (!BezelGroup.Visible)
             {
                 showBezelToolStripMenuItem.Text = "Show Bezel";
             }
@@ -643,11 +647,11 @@ public sealed class MainForm : Form
         // so the default bezel visibility returns.
         if (showBezelToolStripMenuItem.Checked == true && showBezelToolStripMenuItem.Text == "Show Bezel")
         {
-            IniFiles.WriteInstrumentIni("Orientation_Settings", "showBezel", false.ToString());
+            IniFiles.WriteInstrumentIni("Orientation_Settings", "showBezel", true.ToString());
         }
         else if (showBezelToolStripMenuItem.Checked == true && showBezelToolStripMenuItem.Text == "Hide Bezel")
         {
-            IniFiles.WriteInstrumentIni("Orientation_Settings", "showBezel", true.ToString());
+            IniFiles.WriteInstrumentIni("Orientation_Settings", "showBezel", false.ToString());
         }
         else
         {

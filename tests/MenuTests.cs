@@ -37,6 +37,15 @@ public class MenuTests
             Assert.Equal(new Size(240, 89), form.Size);
             Assert.True(reset.Enabled);
         }
+
+        // The launcher's lock holds with no lock state or position saved yet.
+        Panel.Start().Dispose();
+        InstrumentSettings.lockInstrument = true;
+        using (MainForm form = Panel.Show())
+        {
+            Key(form, Keys.Add);
+            Assert.Equal(new Size(238, 88), form.Size);
+        }
     }
 
     [Fact]
