@@ -9,13 +9,13 @@ using Utility;
 
 [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
 [DebuggerNonUserCode]
-internal sealed class Resources2
+internal sealed class Resources
 {
     private static ResourceManager resourceManager;
 
     private static CultureInfo resourceCulture;
 
-    internal Resources2()
+    internal Resources()
     {
     }
 
@@ -23,7 +23,7 @@ internal sealed class Resources2
     {
         if (resourceManager == null)
         {
-            resourceManager = new ResourceManager(CallerGuard.GetString(-259635740), typeof(Resources2).Assembly);
+            resourceManager = new ResourceManager(CallerGuard.GetString(-259635740), typeof(Resources).Assembly);
         }
         return resourceManager;
     }
