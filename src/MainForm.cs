@@ -82,7 +82,7 @@ public sealed class MainForm : Form
     private System.Windows.Forms.Timer Timer1Int;
     private System.Windows.Forms.ContextMenuStrip contextMenuStrip;
     private System.Windows.Forms.ToolStripMenuItem widgetSettingsToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem showButtonToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem lockWidgetToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem showBezelToolStripMenuItem;
     private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
     private System.Windows.Forms.ToolStripMenuItem resetWidgetToolStripMenuItem;
@@ -215,7 +215,7 @@ public sealed class MainForm : Form
         IniFiles.WriteInstrumentIni("SETTINGS", "ScreenIndex", screenIndex.ToString());
         IniFiles.WriteInstrumentIni("SETTINGS", "LocationX", x.ToString());
         IniFiles.WriteInstrumentIni("SETTINGS", "LocationY", y.ToString());
-        IniFiles.WriteInstrumentIni("SETTINGS", "ShowButton", showButtonToolStripMenuItem.Checked.ToString());
+        IniFiles.WriteInstrumentIni("SETTINGS", "ShowButton", lockWidgetToolStripMenuItem.Checked.ToString());
         // zoom is written with the current culture's number format and read back with
         // double.Parse, which uses the same culture.
         IniFiles.WriteInstrumentIni("ZOOM", "Zoom", zoom.ToString());
@@ -260,7 +260,7 @@ public sealed class MainForm : Form
                 locked = false;
             }
 
-            showButtonToolStripMenuItem.Checked = locked;
+            lockWidgetToolStripMenuItem.Checked = locked;
 
             if (IniFiles.ReadInstrumentIni("ZOOM", "Zoom") != null)
             {
@@ -633,12 +633,12 @@ public sealed class MainForm : Form
         resizeWindowFormWithZoom(zoom);
     }
 
-    private void showButtonToolStripMenuItem_Click(object sender, EventArgs e)
+    private void lockWidgetToolStripMenuItem_Click(object sender, EventArgs e)
     {
         // CheckOnClick has already flipped Checked before this runs, so the new lock state is what
         // gets written.
-        IniFiles.WriteInstrumentIni("SETTINGS", "ShowButton", showButtonToolStripMenuItem.Checked.ToString());
-        locked = showButtonToolStripMenuItem.Checked;
+        IniFiles.WriteInstrumentIni("SETTINGS", "ShowButton", lockWidgetToolStripMenuItem.Checked.ToString());
+        locked = lockWidgetToolStripMenuItem.Checked;
     }
 
     private void showBezelToolStripMenuItem_Click(object sender, EventArgs e)
@@ -664,7 +664,7 @@ public sealed class MainForm : Form
     // The reset menu item is only available while the widget is not locked
     private void lockUnlockWidgetToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        resetWidgetToolStripMenuItem.Enabled = !showButtonToolStripMenuItem.Checked;
+        resetWidgetToolStripMenuItem.Enabled = !lockWidgetToolStripMenuItem.Checked;
     }
 
     //On a RIGHT CLICK menu, to get access to the Settings form
@@ -840,7 +840,7 @@ public sealed class MainForm : Form
         this.widgetEICASConsole = new PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget();
         this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
         this.widgetSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.showButtonToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.lockWidgetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.showBezelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
         this.resetWidgetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -873,7 +873,7 @@ public sealed class MainForm : Form
         this.contextMenuStrip.Font = new System.Drawing.Font("Segoe UI", 9F);
         this.contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.widgetSettingsToolStripMenuItem,
-        this.showButtonToolStripMenuItem,
+        this.lockWidgetToolStripMenuItem,
         this.showBezelToolStripMenuItem,
         this.toolStripSeparator2,
         this.resetWidgetToolStripMenuItem,
@@ -891,18 +891,18 @@ public sealed class MainForm : Form
         this.widgetSettingsToolStripMenuItem.ToolTipText = "Pilot or Instructor Only - Settings has a password";
         this.widgetSettingsToolStripMenuItem.Click += new System.EventHandler(this.SettingsWidgetToolStripMenuItem_Click);
         // 
-        // showButtonToolStripMenuItem
+        // lockWidgetToolStripMenuItem
         // 
-        this.showButtonToolStripMenuItem.CheckOnClick = true;
-        this.showButtonToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("showButtonToolStripMenuItem.Image")));
-        this.showButtonToolStripMenuItem.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-        this.showButtonToolStripMenuItem.Name = "showButtonToolStripMenuItem";
-        this.showButtonToolStripMenuItem.Size = new System.Drawing.Size(185, 22);
-        this.showButtonToolStripMenuItem.Text = "Lock Widget";
-        this.showButtonToolStripMenuItem.ToolTipText = "Pilot or Instructor Only - Locking the widget prevents accidently moving the widge" +
+        this.lockWidgetToolStripMenuItem.CheckOnClick = true;
+        this.lockWidgetToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("lockWidgetToolStripMenuItem.Image")));
+        this.lockWidgetToolStripMenuItem.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.lockWidgetToolStripMenuItem.Name = "lockWidgetToolStripMenuItem";
+        this.lockWidgetToolStripMenuItem.Size = new System.Drawing.Size(185, 22);
+        this.lockWidgetToolStripMenuItem.Text = "Lock Widget";
+        this.lockWidgetToolStripMenuItem.ToolTipText = "Pilot or Instructor Only - Locking the widget prevents accidently moving the widge" +
 "t on the screen, and locks the widget to prevent the widget from being moving";
-        this.showButtonToolStripMenuItem.Click += new System.EventHandler(this.showButtonToolStripMenuItem_Click);
-        this.showButtonToolStripMenuItem.Click += new System.EventHandler(this.lockUnlockWidgetToolStripMenuItem_Click);
+        this.lockWidgetToolStripMenuItem.Click += new System.EventHandler(this.lockWidgetToolStripMenuItem_Click);
+        this.lockWidgetToolStripMenuItem.Click += new System.EventHandler(this.lockUnlockWidgetToolStripMenuItem_Click);
         // 
         // showBezelToolStripMenuItem
         // 

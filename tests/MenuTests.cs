@@ -22,7 +22,7 @@ public class MenuTests
     {
         using (MainForm form = Panel.Start())
         {
-            ToolStripMenuItem lockItem = Panel.Item(form, "showButtonToolStripMenuItem");
+            ToolStripMenuItem lockItem = Panel.Item(form, "lockWidgetToolStripMenuItem");
             ToolStripMenuItem reset = Panel.Item(form, "resetWidgetToolStripMenuItem");
 
             lockItem.PerformClick();
