@@ -174,7 +174,7 @@ public sealed class MainForm : Form
     }
 
     // Zooms the widget in or out with the + and - keys.
-    private void retainLocation(object sender, KeyEventArgs e)
+    private void widgetEICASConsole_KeyDown(object sender, KeyEventArgs e)
     {
         double deltaChange = 0;
         if (e.KeyCode == Keys.Add)
@@ -864,7 +864,7 @@ public sealed class MainForm : Form
         this.widgetEICASConsole.Size = new System.Drawing.Size(236, 88);
         this.widgetEICASConsole.SliderName = "";
         this.widgetEICASConsole.TabIndex = 1;
-        this.widgetEICASConsole.KeyDown += new System.Windows.Forms.KeyEventHandler(this.retainLocation);
+        this.widgetEICASConsole.KeyDown += new System.Windows.Forms.KeyEventHandler(this.widgetEICASConsole_KeyDown);
         this.widgetEICASConsole.MouseDown += new System.Windows.Forms.MouseEventHandler(this.widgetEICASConsole_MouseDown);
         this.widgetEICASConsole.MouseUp += new System.Windows.Forms.MouseEventHandler(this.widgetEICASConsole_MouseUp);
         // 
@@ -968,7 +968,7 @@ public sealed class MainForm : Form
         this.TransparencyKey = System.Drawing.Color.DarkSlateGray;
         this.Deactivate += new System.EventHandler(this.MainForm_Deactivate);
         this.Load += new System.EventHandler(this.MainForm_LoadWidget);
-        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.retainLocation);
+        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.widgetEICASConsole_KeyDown);
         this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.widgetEICASConsole_MouseDown);
         this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.widgetEICASConsole_MouseUp);
         this.contextMenuStrip.ResumeLayout(false);
