@@ -314,11 +314,11 @@ public sealed class MainForm : Form
     private void setInstrumentIndicatorLight(string indicatorLabel, bool indicatorState)
     {
         // Keys are matched by exact text, and each key is tied to one label below. For example,
-        // "NOSMOKING" drives LeftFuelQtyLabel. An unknown key changes nothing.
+        // "LeftFuelQty" drives LeftFuelQtyLabel. An unknown key changes nothing.
         Fill fill = null;
 
         // Left tank empty
-        if (indicatorLabel == "NOSMOKING")
+        if (indicatorLabel == "LeftFuelQty")
         {
             if (indicatorState)
             {
@@ -333,7 +333,7 @@ public sealed class MainForm : Form
         }
 
         // Any tank empty
-        if (indicatorLabel == "ANUNCWLY")
+        if (indicatorLabel == "FuelQty")
         {
             if (indicatorState)
             {
@@ -349,7 +349,7 @@ public sealed class MainForm : Form
         }
 
         // Right tank empty
-        if (indicatorLabel == "CAUT_L876")
+        if (indicatorLabel == "RightFuelQty")
         {
             if (indicatorState)
             {
@@ -364,7 +364,7 @@ public sealed class MainForm : Form
         }
 
         // Left suction low
-        if (indicatorLabel == "CAUT_2848")
+        if (indicatorLabel == "LeftVacuum")
         {
             if (indicatorState)
             {
@@ -379,7 +379,7 @@ public sealed class MainForm : Form
         }
 
         // Any suction low
-        if (indicatorLabel == "OilPressure")
+        if (indicatorLabel == "Vacuum")
         {
             if (indicatorState)
             {
@@ -394,7 +394,7 @@ public sealed class MainForm : Form
         }
 
         // Right suction low
-        if (indicatorLabel == "WARN_9040")
+        if (indicatorLabel == "RightVacuum")
         {
             if (indicatorState)
             {
@@ -409,7 +409,7 @@ public sealed class MainForm : Form
         }
 
         // Low Voltage
-        if (indicatorLabel == "WARN_9024")
+        if (indicatorLabel == "Voltage")
         {
             if (indicatorState)
             {
@@ -424,7 +424,7 @@ public sealed class MainForm : Form
         }
 
         // Low Engine Oil Pressure
-        if (indicatorLabel == "CAUT_L118")
+        if (indicatorLabel == "Engine1OilPress")
         {
             if (indicatorState)
             {
@@ -439,7 +439,7 @@ public sealed class MainForm : Form
         }
 
         // Trim Fail
-        if (indicatorLabel == "CWLFlash")
+        if (indicatorLabel == "TrimFail")
         {
             if (indicatorState)
             {
@@ -709,15 +709,15 @@ public sealed class MainForm : Form
             {
                 if (useNewSignalSystem == true)
                 {
-                    this.setInstrumentIndicatorLight("NOSMOKING", (AnnunciatorData.data.CWL1 > 0));
-                    this.setInstrumentIndicatorLight("ANUNCWLY", (AnnunciatorData.data.CWL2 > 0));
-                    this.setInstrumentIndicatorLight("CAUT_L876", (AnnunciatorData.data.CWL3 > 0));
-                    this.setInstrumentIndicatorLight("CAUT_2848", (AnnunciatorData.data.CWL4 > 0));
-                    this.setInstrumentIndicatorLight("OilPressure", (AnnunciatorData.data.CWL5 > 0));
-                    this.setInstrumentIndicatorLight("WARN_9040", (AnnunciatorData.data.CWL6 > 0));
-                    this.setInstrumentIndicatorLight("WARN_9024", (AnnunciatorData.data.CWL7 > 0));
-                    this.setInstrumentIndicatorLight("CAUT_L118", (AnnunciatorData.data.CWL8 > 0));
-                    this.setInstrumentIndicatorLight("CWLFlash", (AnnunciatorData.data.CWL9 > 0));
+                    this.setInstrumentIndicatorLight("LeftFuelQty", (AnnunciatorData.data.CWL1 > 0));
+                    this.setInstrumentIndicatorLight("FuelQty", (AnnunciatorData.data.CWL2 > 0));
+                    this.setInstrumentIndicatorLight("RightFuelQty", (AnnunciatorData.data.CWL3 > 0));
+                    this.setInstrumentIndicatorLight("LeftVacuum", (AnnunciatorData.data.CWL4 > 0));
+                    this.setInstrumentIndicatorLight("Vacuum", (AnnunciatorData.data.CWL5 > 0));
+                    this.setInstrumentIndicatorLight("RightVacuum", (AnnunciatorData.data.CWL6 > 0));
+                    this.setInstrumentIndicatorLight("Voltage", (AnnunciatorData.data.CWL7 > 0));
+                    this.setInstrumentIndicatorLight("Engine1OilPress", (AnnunciatorData.data.CWL8 > 0));
+                    this.setInstrumentIndicatorLight("TrimFail", (AnnunciatorData.data.CWL9 > 0));
                 }
                 else
                 {
@@ -744,17 +744,17 @@ public sealed class MainForm : Form
                     {
                         // With two tanks, the combined light is on if either side is empty. With
                         // one tank, only tank 1 drives it and the side lights are held off.
-                        this.setInstrumentIndicatorLight("ANUNCWLY", outTank1 || outTank2);
+                        this.setInstrumentIndicatorLight("FuelQty", outTank1 || outTank2);
 
-                        this.setInstrumentIndicatorLight("NOSMOKING", outTank1);
-                        this.setInstrumentIndicatorLight("CAUT_L876", outTank2);
+                        this.setInstrumentIndicatorLight("LeftFuelQty", outTank1);
+                        this.setInstrumentIndicatorLight("RightFuelQty", outTank2);
                     }
                     else if (numEmptyTanks == 1)
                     {
-                        this.setInstrumentIndicatorLight("ANUNCWLY", outTank1);
+                        this.setInstrumentIndicatorLight("FuelQty", outTank1);
 
-                        this.setInstrumentIndicatorLight("NOSMOKING", false);
-                        this.setInstrumentIndicatorLight("CAUT_L876", false);
+                        this.setInstrumentIndicatorLight("LeftFuelQty", false);
+                        this.setInstrumentIndicatorLight("RightFuelQty", false);
                     }
 
                     // These keys light the vacuum labels (VacuumLabel, LeftVacuumLabel,
@@ -765,22 +765,22 @@ public sealed class MainForm : Form
 
                     if (numOilPressureLow == 2)
                     {
-                        this.setInstrumentIndicatorLight("OilPressure", OilPresLow1 || OilPresLow2);
+                        this.setInstrumentIndicatorLight("Vacuum", OilPresLow1 || OilPresLow2);
 
-                        this.setInstrumentIndicatorLight("CAUT_2848", OilPresLow1);
-                        this.setInstrumentIndicatorLight("WARN_9040", OilPresLow2);
+                        this.setInstrumentIndicatorLight("LeftVacuum", OilPresLow1);
+                        this.setInstrumentIndicatorLight("RightVacuum", OilPresLow2);
                     }
                     else if (numOilPressureLow == 1)
                     {
-                        this.setInstrumentIndicatorLight("OilPressure", OilPresLow1);
+                        this.setInstrumentIndicatorLight("Vacuum", OilPresLow1);
 
-                        this.setInstrumentIndicatorLight("CAUT_2848", false);
-                        this.setInstrumentIndicatorLight("WARN_9040", false);
+                        this.setInstrumentIndicatorLight("LeftVacuum", false);
+                        this.setInstrumentIndicatorLight("RightVacuum", false);
                     }
 
-                    this.setInstrumentIndicatorLight("WARN_9024", AnnunciatorData.data.LowVoltage > 0);
-                    this.setInstrumentIndicatorLight("CAUT_L118", AnnunciatorData.data.Engine1OilPressLow > 0);
-                    this.setInstrumentIndicatorLight("CWLFlash", AnnunciatorData.data.AutoPilotTrimFail > 0);
+                    this.setInstrumentIndicatorLight("Voltage", AnnunciatorData.data.LowVoltage > 0);
+                    this.setInstrumentIndicatorLight("Engine1OilPress", AnnunciatorData.data.Engine1OilPressLow > 0);
+                    this.setInstrumentIndicatorLight("TrimFail", AnnunciatorData.data.AutoPilotTrimFail > 0);
                 }
             }
 
