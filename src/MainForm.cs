@@ -48,11 +48,11 @@ public sealed class MainForm : Form
     // For the empty tank check
     double emptyTankSpecs = 5;
 
-    // For the oil pressure low
-    double oilPressureLowSpecs = 0.5;
+    // For the suction low, stored under the OilPressure key
+    double suctionLowSpecs = 0.5;
 
-    // Number of oil pressure and tank lights in use
-    double numOilPressureLow = 2d;
+    // Number of suction and tank lights in use, NumPressure and NumTanks in the ini file
+    double numSuctionLow = 2d;
     double numEmptyTanks = 2d;
 
     // Element Types
@@ -276,7 +276,7 @@ public sealed class MainForm : Form
 
     // Reads the indicator light settings from the instrument .ini file:
     // whether the lights follow the annunciator signals directly, the
-    // empty tank and oil pressure limits and how many of these lights are used.
+    // empty tank and suction limits and how many of these lights are used.
     private void setIndicatorLightSettings()
     {
         if (IniFiles.ReadInstrumentIni("SIGNAL_SETTINGS", "Enable") != null)
@@ -293,14 +293,14 @@ public sealed class MainForm : Form
 
         if (IniFiles.ReadInstrumentIni("INDICATOR_SETTINGS", "OilPressure") != null)
         {
-            oilPressureLowSpecs = Convert.ToDouble(IniFiles.ReadInstrumentIni("INDICATOR_SETTINGS", "OilPressure"));
+            suctionLowSpecs = Convert.ToDouble(IniFiles.ReadInstrumentIni("INDICATOR_SETTINGS", "OilPressure"));
         }
 
         if (IniFiles.ReadInstrumentIni("INDICATOR_SETTINGS", "NumPressure") != null)
         {
             // Only the values 1 and 2 are acted on in the tick. Any other count leaves those
             // lights as they were last set.
-            numOilPressureLow = Convert.ToDouble(IniFiles.ReadInstrumentIni("INDICATOR_SETTINGS", "NumPressure"));
+            numSuctionLow = Convert.ToDouble(IniFiles.ReadInstrumentIni("INDICATOR_SETTINGS", "NumPressure"));
         }
 
         if (IniFiles.ReadInstrumentIni("INDICATOR_SETTINGS", "NumTanks") != null)
@@ -757,22 +757,19 @@ public sealed class MainForm : Form
                         this.setInstrumentIndicatorLight("RightFuelQty", false);
                     }
 
-                    // These keys light the vacuum labels (VacuumLabel, LeftVacuumLabel,
-                    // RightVacuumLabel) from Suction1 and Suction2, using oilPressureLowSpecs as
-                    // the limit.
-                    bool OilPresLow1 = AcfSystemsData.data.Suction1 < oilPressureLowSpecs;
-                    bool OilPresLow2 = AcfSystemsData.data.Suction2 < oilPressureLowSpecs;
+                    bool SuctionLow1 = AcfSystemsData.data.Suction1 < suctionLowSpecs;
+                    bool SuctionLow2 = AcfSystemsData.data.Suction2 < suctionLowSpecs;
 
-                    if (numOilPressureLow == 2)
+                    if (numSuctionLow == 2)
                     {
-                        this.setInstrumentIndicatorLight("Vacuum", OilPresLow1 || OilPresLow2);
+                        this.setInstrumentIndicatorLight("Vacuum", SuctionLow1 || SuctionLow2);
 
-                        this.setInstrumentIndicatorLight("LeftVacuum", OilPresLow1);
-                        this.setInstrumentIndicatorLight("RightVacuum", OilPresLow2);
+                        this.setInstrumentIndicatorLight("LeftVacuum", SuctionLow1);
+                        this.setInstrumentIndicatorLight("RightVacuum", SuctionLow2);
                     }
-                    else if (numOilPressureLow == 1)
+                    else if (numSuctionLow == 1)
                     {
-                        this.setInstrumentIndicatorLight("Vacuum", OilPresLow1);
+                        this.setInstrumentIndicatorLight("Vacuum", SuctionLow1);
 
                         this.setInstrumentIndicatorLight("LeftVacuum", false);
                         this.setInstrumentIndicatorLight("RightVacuum", false);
