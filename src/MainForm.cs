@@ -518,7 +518,7 @@ public sealed class MainForm : Form
         Timer1Int.Enabled = true;
 
         // Indicator Lights start switched off
-        disableIndicatorLight(false);
+        enableIndicatorLight(false);
     }
 
     // A custom method created to hide and show the bezel
@@ -703,7 +703,7 @@ public sealed class MainForm : Form
             MiscData.read();
 
             // indicatorsEnabled still holds the battery state from the previous tick, because
-            // disableIndicatorLight runs after this block. Lights start following the data one
+            // enableIndicatorLight runs after this block. Lights start following the data one
             // tick after a battery comes on, and go black on the same tick the batteries go off.
             if (indicatorsEnabled == true)
             {
@@ -782,7 +782,7 @@ public sealed class MainForm : Form
             }
 
             // The lights are powered while a battery is on
-            this.disableIndicatorLight(AcfSystemsData.data.Battery1PowerOn > 0 || AcfSystemsData.data.Battery2PowerOn > 0);
+            this.enableIndicatorLight(AcfSystemsData.data.Battery1PowerOn > 0 || AcfSystemsData.data.Battery2PowerOn > 0);
 
             //Lighting
             if (InstrumentSettings.instrumentLighting == "INTERNAL")
@@ -804,16 +804,16 @@ public sealed class MainForm : Form
 
     // Switches the indicator lights on or off; when switched off
     // all lights are set to black.
-    private void disableIndicatorLight(bool NotDisabled)
+    private void enableIndicatorLight(bool enabled)
     {
         // Switching off blacks out all labels at once. Switching on changes no label here; the
         // next tick sets them.
-        if (NotDisabled == false)
+        if (enabled == false)
         {
             setAllIndicatorLabelModels();
         }
 
-        indicatorsEnabled = NotDisabled;
+        indicatorsEnabled = enabled;
     }
 
     // Overrides the Dispose method in Windows.Forms.Form
