@@ -315,20 +315,16 @@ public sealed class MainForm : Form
     {
         // Keys are matched by exact text, and each key is tied to one label below. For example,
         // "LeftFuelQty" drives LeftFuelQtyLabel. An unknown key changes nothing.
-        Fill fill = null;
-
         // Left tank empty
         if (indicatorLabel == "LeftFuelQty")
         {
             if (indicatorState)
             {
-                fill = new SolidFill(labelOrangeColor);
-                LeftFuelQtyLabel.Fill = fill;
+                LeftFuelQtyLabel.Fill = new SolidFill(labelOrangeColor);
             }
             else
             {
-                fill = new SolidFill(labelBlackColor);
-                LeftFuelQtyLabel.Fill = fill;
+                LeftFuelQtyLabel.Fill = new SolidFill(labelBlackColor);
             }
         }
 
@@ -337,13 +333,11 @@ public sealed class MainForm : Form
         {
             if (indicatorState)
             {
-                fill = new SolidFill(labelOrangeColor);
-                FuelQtyLabel.Fill = fill;
+                FuelQtyLabel.Fill = new SolidFill(labelOrangeColor);
             }
             else
             {
-                fill = new SolidFill(labelBlackColor);
-                FuelQtyLabel.Fill = fill;
+                FuelQtyLabel.Fill = new SolidFill(labelBlackColor);
             }
 
         }
@@ -353,13 +347,11 @@ public sealed class MainForm : Form
         {
             if (indicatorState)
             {
-                fill = new SolidFill(labelOrangeColor);
-                RightFuelQtyLabel.Fill = fill;
+                RightFuelQtyLabel.Fill = new SolidFill(labelOrangeColor);
             }
             else
             {
-                fill = new SolidFill(labelBlackColor);
-                RightFuelQtyLabel.Fill = fill;
+                RightFuelQtyLabel.Fill = new SolidFill(labelBlackColor);
             }
         }
 
@@ -368,13 +360,11 @@ public sealed class MainForm : Form
         {
             if (indicatorState)
             {
-                fill = new SolidFill(labelOrangeColor);
-                LeftVacuumLabel.Fill = fill;
+                LeftVacuumLabel.Fill = new SolidFill(labelOrangeColor);
             }
             else
             {
-                fill = new SolidFill(labelBlackColor);
-                LeftVacuumLabel.Fill = fill;
+                LeftVacuumLabel.Fill = new SolidFill(labelBlackColor);
             }
         }
 
@@ -383,13 +373,11 @@ public sealed class MainForm : Form
         {
             if (indicatorState)
             {
-                fill = new SolidFill(labelOrangeColor);
-                VacuumLabel.Fill = fill;
+                VacuumLabel.Fill = new SolidFill(labelOrangeColor);
             }
             else
             {
-                fill = new SolidFill(labelBlackColor);
-                VacuumLabel.Fill = fill;
+                VacuumLabel.Fill = new SolidFill(labelBlackColor);
             }
         }
 
@@ -398,13 +386,11 @@ public sealed class MainForm : Form
         {
             if (indicatorState)
             {
-                fill = new SolidFill(labelOrangeColor);
-                RightVacuumLabel.Fill = fill;
+                RightVacuumLabel.Fill = new SolidFill(labelOrangeColor);
             }
             else
             {
-                fill = new SolidFill(labelBlackColor);
-                RightVacuumLabel.Fill = fill;
+                RightVacuumLabel.Fill = new SolidFill(labelBlackColor);
             }
         }
 
@@ -413,13 +399,11 @@ public sealed class MainForm : Form
         {
             if (indicatorState)
             {
-                fill = new SolidFill(labelRedColor);
-                VoltageLabel.Fill = fill;
+                VoltageLabel.Fill = new SolidFill(labelRedColor);
             }
             else
             {
-                fill = new SolidFill(labelBlackColor);
-                VoltageLabel.Fill = fill;
+                VoltageLabel.Fill = new SolidFill(labelBlackColor);
             }
         }
 
@@ -428,13 +412,11 @@ public sealed class MainForm : Form
         {
             if (indicatorState)
             {
-                fill = new SolidFill(labelRedColor);
-                Engine1OilPressLabel.Fill = fill;
+                Engine1OilPressLabel.Fill = new SolidFill(labelRedColor);
             }
             else
             {
-                fill = new SolidFill(labelBlackColor);
-                Engine1OilPressLabel.Fill = fill;
+                Engine1OilPressLabel.Fill = new SolidFill(labelBlackColor);
             }
         }
 
@@ -443,13 +425,11 @@ public sealed class MainForm : Form
         {
             if (indicatorState)
             {
-                fill = new SolidFill(labelRedColor);
-                TrimFailLabel.Fill = fill;
+                TrimFailLabel.Fill = new SolidFill(labelRedColor);
             }
             else
             {
-                fill = new SolidFill(labelBlackColor);
-                TrimFailLabel.Fill = fill;
+                TrimFailLabel.Fill = new SolidFill(labelBlackColor);
             }
         }
     }
@@ -458,10 +438,8 @@ public sealed class MainForm : Form
     // lights to black on the instrument.
     private void setAllIndicatorLabelModels()
     {
-        PerpetuumSoft.Framework.Drawing.Fill fill = null;
-
         // One fill object is shared by all nine labels.
-        fill = new PerpetuumSoft.Framework.Drawing.SolidFill(labelBlackColor);
+        PerpetuumSoft.Framework.Drawing.Fill fill = new PerpetuumSoft.Framework.Drawing.SolidFill(labelBlackColor);
         FuelQtyLabel.Fill = fill;
         LeftFuelQtyLabel.Fill = fill;
         RightFuelQtyLabel.Fill = fill;
